@@ -92,16 +92,16 @@ public static class Program
         return component;
     }
 
-    static GameObject Place(string name, float x)
+    static GameObject Place(string name, float x, string tag = null)
     {
-        GameObject go = new GameObject(name) { tag = name };
+        GameObject go = new GameObject(name) { tag = tag };
         go.transform.position = new Vector3(x, 0, 0);
         return go;
     }
 
     static GameObject Body(string name, float x) => Place(name, x).AddComponent<Rigidbody2D>().gameObject;
 
-    static void Trigger(string tag, float x) => Place(tag, x).AddComponent<Collider2D>().size = new Vector2(2, 100);
+    static void Trigger(string tag, float x) => Place(tag, x, tag).AddComponent<Collider2D>().size = new Vector2(2, 100);
 
     static TextMeshProUGUI Text(string name) => new GameObject(name).AddComponent<TextMeshProUGUI>();
 
