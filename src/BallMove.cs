@@ -21,10 +21,10 @@ public class BallMove : MonoBehaviour
     {
         // Each axis picks -1 or 1, so the ball always leaves on one of four diagonals at speed on
         // both axes, e.g. (-speed, speed).
-        int ramdom1 = Random.Range(0, 2) == 0 ? -1 : 1;
-        int ramdom2 = Random.Range(0, 2) == 0 ? -1 : 1;
+        int directionX = Random.Range(0, 2) == 0 ? -1 : 1;
+        int directionY = Random.Range(0, 2) == 0 ? -1 : 1;
 
-        rb2d.velocity = new Vector2(ramdom1 * speed, ramdom2 * speed);
+        rb2d.velocity = new Vector2(directionX * speed, directionY * speed);
 
     }
 
