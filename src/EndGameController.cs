@@ -20,11 +20,11 @@ public class EndGameController : MonoBehaviour
         // The points object survives the scene load, so its texts still hold the final score here.
         PointsControler = GameObject.FindGameObjectWithTag("PointsManager").GetComponent<PointsControler>();
 
-        int LeftPoint = System.Convert.ToInt32(PointsControler.GetLeftPoinsText());
+        int LeftPoints = System.Convert.ToInt32(PointsControler.GetLeftPoinsText());
         int RightPoints = System.Convert.ToInt32(PointsControler.GetRightPoinsText());
 
         // A tie falls to the right player, though a match ends as soon as either side reaches 3.
-        if(LeftPoint > RightPoints)
+        if(LeftPoints > RightPoints)
         {
             WinText.text = "O Jogador esquerdo ganhou!";
         }
